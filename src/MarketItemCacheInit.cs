@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MarketItemCacheInit : MonoBehaviour {
+	
+    void Start()
+    {
+        MarketItemCache.Init();
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PopUp_FirstCoin15000_Get : MonoBehaviour
+{
+	
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+
+	/// <summary>
+	/// Grants nothing itself and only dismisses by loading the status scene.
+	/// </summary>
+	private void OnClick ()
+	{
+		Application.LoadLevel ("03_status");
+	}
+}
