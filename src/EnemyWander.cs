@@ -61,4 +61,10 @@ public class EnemyWander : MonoBehaviourForEnemy<EWStateConstants>
             PlayAnimation(_prevStatus);
         }
     }
+
+    // 경로의 끝에 닿으면 다음 행동을 고른다.
+    private void OnReached()
+    {
+        ChangeState(EWStateConstants.ActionSelect);
+    }
 }

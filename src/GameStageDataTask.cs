@@ -9,6 +9,7 @@ using UnityEngine;
 public class GameStageDataTask : GameDataInstance<GameStageDataTask, GameStageData> {
     public GameStageDataTask() {
         DBFileName = "gamedata.sqlite";
+        Init();
     }
 
     /// <summary>
@@ -115,10 +116,8 @@ public class GameStageDataTask : GameDataInstance<GameStageDataTask, GameStageDa
             data.star1, data.star2, data.star3, data.cleared, data.objectiveTime, data.minImpactCount, data.earnCreditsRatio, data.bonus);
     }
 
-    /// <summary>
-    /// Empty: calls have no effect on stored data.
-    /// </summary>
     public void SetBestTime(uint groupNo, uint stageNo, float bestTime) {
+        GameStageDataHelper.UpdateBestTime(groupNo, stageNo, bestTime);
     }
     
     public void SetClearTime(uint groupNo, uint stageNo, float clearTime) {

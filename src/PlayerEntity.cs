@@ -703,6 +703,10 @@ public class PlayerEntity {
         if ( !IsDead ) {
             GameTime += deltaTime;
 
+            // The hint balloon shows once 70% of the limit time has passed.
+            if (!IsSuccess && CurrentLimitTime < MaxLimitTime * 0.7f && CurrentLimitTime + deltaTime >= MaxLimitTime * 0.7f) {
+                playerMove.ShowBalloonPanel(true);
+            }
             CurrentLimitTime += deltaTime;
             // ToDeathA can be called every frame until IsDead is set by the DeathA state on enter.
             if (!IsSuccess && CurrentLimitTime >= MaxLimitTime) {

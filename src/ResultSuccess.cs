@@ -195,8 +195,8 @@ public class ResultSuccess : MonoBehaviourWithFSM<ResultSuccessStateConstants>
 				UpdateEarnCoinCount ();
 				UpdateCrashCount ();
 				
-				// A lower time is better, so only a strictly faster clear is saved.
-				if (PlayerEntity.Instance.FinalClearTime < currentStage.bestTime) {
+				// A lower time is better, so only a strictly faster clear is saved; 0 means none yet.
+				if (currentStage.bestTime == 0 || PlayerEntity.Instance.FinalClearTime < currentStage.bestTime) {
 						GameDataInstance<GameStageDataTask,GameStageData>.Instance.SetBestTime (
 								PlayerEntity.Instance.CurrentGroupNo,
 								PlayerEntity.Instance.CurrentStageNo,

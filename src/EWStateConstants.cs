@@ -1,0 +1,8 @@
+// EnemyWander의 FSM 상태
+public enum EWStateConstants
+{
+    Start,
+    ActionSelect,
+    Tasking,
+    Idle
+}

@@ -1,0 +1,8 @@
+// EnemyChild의 FSM 상태
+public enum EnemyChildStateConstants
+{
+    Begin,
+    Idle,
+    Follow,
+    Separation
+}

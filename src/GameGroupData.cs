@@ -1,0 +1,6 @@
+/// <summary>
+/// One stage group's saved progress.
+/// </summary>
+public class GameGroupData {
+    public uint clearedStageCount;
+}

@@ -1,0 +1,9 @@
+public enum ItemTypes {
+    ToiletPaper,
+    Magnetic,
+    DrinkCure,
+    DrinkBad,
+    DrinkRelax,
+    DrinkSports,
+    DrinkSuper
+}

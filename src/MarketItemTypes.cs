@@ -1,0 +1,6 @@
+public enum MarketItemTypes {
+    Diaper,
+    Necktie,
+    Shoes,
+    Belt
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The states of ResultFailed.
+/// </summary>
+public enum ResultFailedState
+{
+	Begin,
+	Rewarding,
+	Completed
+}

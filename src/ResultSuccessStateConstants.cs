@@ -1,0 +1,9 @@
+/// <summary>
+/// The states of ResultSuccess.
+/// </summary>
+public enum ResultSuccessStateConstants
+{
+	Begin,
+	Rewarding,
+	Completed
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The effect sounds that EffectSoundControl plays.
+/// </summary>
+public enum SoundType {
+    Coin,
+    ToiletPaperGet
+}

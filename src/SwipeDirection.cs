@@ -1,0 +1,11 @@
+/// <summary>
+/// A swipe's main direction, as TouchSwipe reads it.
+/// </summary>
+public enum SwipeDirection
+{
+	None,
+	North,
+	East,
+	West,
+	South
+}

@@ -1,0 +1,12 @@
+public enum TradingItemTypes {
+    None,
+    Diaper,
+    Belt,
+    Shoes,
+    Necktie,
+    Yoga,
+    Marathoner,
+    Mummy,
+    Cat,
+    Alien
+}

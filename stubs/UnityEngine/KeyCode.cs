@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.KeyCode: the keys the game reads (Escape is Android's back key).
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        Escape = 27
+    }
+}
