@@ -9,11 +9,12 @@ public class SpriteBase : MonoBehaviour
 	// Filled by the host, e.g. new[] { new UVAnimation("walk", 8, 15f, true) }.
 	public UVAnimation[] animations = new UVAnimation[0];
 
-	UVAnimation _curAnim;
-	int _curAnimIndex = -1;
-	bool _animating;
-	float _frameTime;
-	AnimCompleteDelegate _animCompleteDelegate;
+	// Play state: not copied by Instantiate.
+	[System.NonSerialized] UVAnimation _curAnim;
+	[System.NonSerialized] int _curAnimIndex = -1;
+	[System.NonSerialized] bool _animating;
+	[System.NonSerialized] float _frameTime;
+	[System.NonSerialized] AnimCompleteDelegate _animCompleteDelegate;
 
 	public int CurAnimIndex
 	{
