@@ -25,6 +25,7 @@ public class ZOrdering : MonoBehaviour
 	{
 		// Starting the timer full means the first periodic reorder comes 0.3 s after Start.
 		_elapsedTime = LimitTime;
+		ZLayerOrder();
 		ZOrderOnce();
 	}
 
