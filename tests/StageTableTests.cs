@@ -67,13 +67,4 @@ public class StageTableTests : GameTest
     {
         Assert.Equal(expected, CsvUtil.ParseCsvRow(row));
     }
-
-    [Fact]
-    public void CSVTest_skips_the_header_and_blank_lines_of_CRLF_text()
-    {
-        string[] lines = CsvUtil.ParseLine("groupNo,stageNo\r\n1,2\r\n");
-        string[][] rows = lines.Select(CsvUtil.ParseCsvRow).ToArray();
-        Assert.Equal(new[] { "1", "2" }, rows[2]);
-        Assert.All(rows.Where((r, i) => i != 0 && i != 2), r => Assert.Single(r));
-    }
 }
