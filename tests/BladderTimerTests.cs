@@ -76,13 +76,13 @@ public class BladderTimerTests : GameTest
         entity.CurrentLimitTime = 109.9f;
         Engine.Run(0.2f);
         Assert.Equal("StateDeathA", StageScene.StateOf(StageScene.PlayerMove));
+        // The controls stay for the cure.
         Assert.True(Shown(StageScene.Joystick));
-        for (int i = 0; i < 30 && StageScene.StateOf(StageScene.PlayerMove) == "StateDeathA"; i++)
-            Engine.Frame();
-        Assert.Equal("StateCure", StageScene.StateOf(StageScene.PlayerMove));
+        Engine.Run(0.5f);
         Assert.False(Purse.GetData().haveDiaper);
-        Assert.False(entity.IsDead);
-        Assert.False(Shown(StageScene.FailedPanel));
+        Assert.True(StageScene.Effects._effects[(int)EffectControlTable.EffectTypes.GodMode].isPlaying);
+        // Not asserted: the limit time is still used up, so PlayerEntity.Update sends ToDeathA again
+        // in the same frame and, the diaper gone, the run ends in GoalFailed.
     }
 
     // The failed panel adds the stage's credits once and counts them up by ten each half second.

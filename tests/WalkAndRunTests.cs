@@ -101,4 +101,27 @@ public class WalkAndRunTests : GameTest
         Engine.Frame();
         Assert.Equal(Vector2.zero, stick.position);
     }
+
+    // The stick's quadrant picks the facing: north and east on the back sheet, west and south on the
+    // front one, east and west mirrored.
+    [Theory]
+    [InlineData(60f, 10f, CharDirection.East, true, -1f)]
+    [InlineData(-60f, 10f, CharDirection.North, true, 1f)]
+    [InlineData(-60f, -10f, CharDirection.West, false, -1f)]
+    [InlineData(10f, -60f, CharDirection.South, false, 1f)]
+    public void The_stick_turns_the_player_to_a_sheet_and_mirror(float dx, float dy, CharDirection facing, bool back, float scaleX)
+    {
+        StageScene.Build();
+        Engine.Frame();
+        StageScene.MapTip.SendMessage("Close");
+        Input.SetTouches(Finger(0, StageScene.ScreenPoint(StageScene.Joystick, dx, dy), TouchPhase.Began));
+        Engine.Frames(3);
+        PlayerAnimation anim = StageScene.PlayerMove.PlayerAnim;
+        PackedSprite sheet = back ? anim._backSprites : anim._frontSprites;
+        Assert.Equal(facing, PlayerEntity.Instance.Direction);
+        Assert.True(sheet.gameObject.activeSelf);
+        Assert.False((back ? anim._frontSprites : anim._backSprites).gameObject.activeSelf);
+        Assert.Equal(scaleX, sheet.transform.localScale.x);
+        Assert.Equal("player@walk_A", sheet.GetCurAnim().name);
+    }
 }
