@@ -170,6 +170,9 @@ namespace UnityEngine
 
         internal static void SendMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
         {
+            // Inactive objects get no messages, as in Unity.
+            if (!go.activeInHierarchy)
+                return;
             bool received = false;
             foreach (MonoBehaviour m in go._components.OfType<MonoBehaviour>().ToArray())
                 received |= Send(m, name, value, hasValue);
