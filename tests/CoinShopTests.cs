@@ -58,13 +58,11 @@ public class CoinShopTests : GameTest
         var gold = new GameObject("GoldShop").AddComponent<GoldShop>();
         gold._popup_Buy_GoldBar = Popup("popup_Buy_GoldBar");
         Engine.Frame();
-        foreach (MonoBehaviour s in new MonoBehaviour[] { cash, gold })
-        {
-            GameObject popup = s is CashShop c ? c._popup_Buy_GoldBar : ((GoldShop)s)._popup_Buy_GoldBar;
-            s.SendMessage("PopUp_Buy_GoldBar_Open", s.gameObject);
-            Assert.True(popup.activeSelf);
-            s.SendMessage("PopUp_Buy_GoldBar_Close", s.gameObject);
-            Assert.False(popup.activeSelf);
-        }
+        cash.SendMessage("PopUp_Buy_GoldBar_Open", cash.gameObject);
+        gold.SendMessage("PopUp_Buy_GoldBar_Open", gold.gameObject);
+        Assert.True(cash._popup_Buy_GoldBar.activeSelf && gold._popup_Buy_GoldBar.activeSelf);
+        cash.SendMessage("PopUp_Buy_GoldBar_Close", cash.gameObject);
+        gold.SendMessage("PopUp_Buy_GoldBar_Close", gold.gameObject);
+        Assert.False(cash._popup_Buy_GoldBar.activeSelf || gold._popup_Buy_GoldBar.activeSelf);
     }
 }

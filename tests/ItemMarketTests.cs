@@ -12,14 +12,6 @@ public class ItemMarketTests : GameTest
         return go;
     }
 
-    // A dialog window with its OK button, hidden by its first Update.
-    private static T Dialog<T>(string name) where T : AcceptDialog
-    {
-        var dialog = new GameObject(name).AddComponent<T>();
-        Child(dialog.gameObject, "Button OK");
-        return dialog;
-    }
-
     private class Market
     {
         public MarketItem Item;
@@ -36,8 +28,10 @@ public class ItemMarketTests : GameTest
         var m = new Market();
         m.Credits = new GameObject("label_total_credits").AddComponent<UILabel>();
         m.Credits.gameObject.AddComponent<MarketTotalCredits>();
-        m.Accept = Dialog<AcceptDialog>("Popup_Accept");
-        m.Message = Dialog<MessageDialog>("Popup_Message");
+        m.Accept = new GameObject("Popup_Accept").AddComponent<AcceptDialog>();
+        m.Message = new GameObject("Popup_Message").AddComponent<MessageDialog>();
+        Child(m.Accept.gameObject, "Button OK");
+        Child(m.Message.gameObject, "Button OK");
         var entry = new GameObject("item_" + type);
         m.Item = entry.AddComponent<MarketItem>();
         m.Item._itemType = type;

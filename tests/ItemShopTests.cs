@@ -95,13 +95,13 @@ public class ItemShopTests : GameTest
     [InlineData("item_depend", 0, false, null)]
     public void ItemShop_prices_the_current_level_and_stays_closed_when_maxed_or_owned(string item, int level, bool opens, string price)
     {
+        // Bought earlier in the item market, after the status cache was last read.
         Purchase.SetHaveDiaper(true);
         for (int i = 0; i < level; i++)
         {
             Purchase.LevelUp(GamePurchaseDataTask.ItemType.Necktie);
             Purchase.LevelUp(GamePurchaseDataTask.ItemType.Shoes);
         }
-        StatusCache.Init();
         Purchase.SetCredits(100000);
         ItemShop shop = BuildShop();
 

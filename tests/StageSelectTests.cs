@@ -38,21 +38,15 @@ public class StageSelectTests : GameTest
     private static bool[] Open(StageAnchorOffsetItem[] items) =>
         items.Select(i => !i._stagelockSprites.gameObject.activeSelf).ToArray();
 
-    private static void Complete(uint group, int count)
-    {
-        for (uint s = 1; s <= count; s++)
-        {
-            Stages.SetCompleted(group, s, true);
-            Stages.OpenOrCloseStage(s < 6 ? group : group + 1, s < 6 ? s + 1 : 1, true);
-        }
-    }
-
     [Fact]
     public void Job12_StageSelect_fills_the_slots_and_loads_an_open_stage()
     {
         StageSelectCache.CurrentGroupNo = 2;
-        Complete(1, 6);
-        Complete(2, 2);
+        // Two stages of group 2 won: each success completed its stage and opened the next.
+        for (uint s = 1; s <= 3; s++)
+            Stages.OpenOrCloseStage(2, s, true);
+        Stages.SetCompleted(2, 1, true);
+        Stages.SetCompleted(2, 2, true);
         Stages.SetStar1(2, 1, true);
         Stages.SetStar3(2, 1, true);
 
@@ -60,8 +54,7 @@ public class StageSelectTests : GameTest
 
         Assert.Equal(new[] { "2-1", "2-2", "2-3", "2-4", "2-5", "2-6" }, items.Select(i => i._stageNameLabel.text));
         Assert.Equal(new[] { true, true, true, false, false, false }, Open(items));
-        Assert.Equal(Color.white, items[2]._thumbnail.color);
-        Assert.NotEqual(Color.white, items[3]._thumbnail.color);
+        Assert.Equal((Color.white, false), (items[2]._thumbnail.color, items[3]._thumbnail.color == Color.white));
         Assert.Equal(new[] { "select_start_enabled", "select_start_disabled", "select_start_enabled" },
             items[0]._starSprites.Select(s => s.spriteName));
 
