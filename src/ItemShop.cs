@@ -33,8 +33,6 @@ public class ItemShop : MonoBehaviour {
 	void Start () {				
 
 		_item_Lable = Item_Lable.gameObject.GetComponent<UILocalize> (); 
-		// Levels bought in the market or wiped by a reset since the cache was last read.
-		StatusCache.Init ();
 	}
 
 	void Buy_diaper()

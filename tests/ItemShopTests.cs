@@ -95,7 +95,7 @@ public class ItemShopTests : GameTest
     [InlineData("item_depend", 0, false, null)]
     public void ItemShop_prices_the_current_level_and_stays_closed_when_maxed_or_owned(string item, int level, bool opens, string price)
     {
-        // Bought earlier in the item market, after the status cache was last read.
+        // Saved by an earlier run: the status cache reads it at this start.
         Purchase.SetHaveDiaper(true);
         for (int i = 0; i < level; i++)
         {
@@ -103,6 +103,7 @@ public class ItemShopTests : GameTest
             Purchase.LevelUp(GamePurchaseDataTask.ItemType.Shoes);
         }
         Purchase.SetCredits(100000);
+        StatusCache.Init();
         ItemShop shop = BuildShop();
 
         Open(shop, item);
