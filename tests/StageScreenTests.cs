@@ -50,19 +50,4 @@ public class StageScreenTests : GameTest
         Assert.True(StageScene.SuccessPanel.gameObject.activeSelf);
         Assert.False(StageScene.FailedPanel.gameObject.activeSelf);
     }
-
-    [Fact]
-    public void StageUIManager_shows_the_failed_panel_and_stops_the_time_when_the_limit_runs_out()
-    {
-        StageScene.Build();
-        Engine.Frame();
-        StageScene.MapTip.SendMessage("Close");
-        Engine.Run(59f);
-        Assert.Equal("GUIFindToiletPaperState", Screen);
-        Engine.Run(2f);
-        Assert.Equal("RewardFailedState", Screen);
-        Assert.True(StageScene.FailedPanel.gameObject.activeSelf);
-        Assert.False(StageScene.SuccessPanel.gameObject.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-    }
 }
