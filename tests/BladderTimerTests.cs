@@ -3,21 +3,13 @@ using Xunit;
 
 public class BladderTimerTests : GameTest
 {
-    static GamePurchaseDataTask Purse => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
-
-    static void StartStage()
-    {
-        StageScene.Build();
-        Engine.Frame();
-        StageScene.MapTip.SendMessage("Close");
-    }
 
     static bool Shown(Component control) => control.gameObject.activeSelf;
 
     [Fact]
     public void Job4_BladderTimer_runs_out_into_the_failed_panel_that_saves_the_stage_credits()
     {
-        Purse.AddCredits(100);
+        Purchase.AddCredits(100);
         PlayerPrefs.SetInt("FirstFiveDeath", 4);
         StartStage();
         var help = new GameObject("Help").AddComponent<HelpPanelOff>();
@@ -56,7 +48,7 @@ public class BladderTimerTests : GameTest
         Engine.Run(1.5f);
         Assert.Equal("ResultFailedCompletedState", StageScene.StateOf(StageScene.ResultFailed));
         Assert.Equal("10", StageScene.ResultFailed._earnCreditsLabel.text);
-        Assert.Equal(110u, Purse.GetTotalCredits());
+        Assert.Equal(110u, Purchase.GetTotalCredits());
         Assert.True(GameObject.Find("PopUp_First5Death").transform.GetChild(0).gameObject.activeSelf);
 
         // The help shows until a stage is cleared.
@@ -69,7 +61,7 @@ public class BladderTimerTests : GameTest
     [Fact]
     public void With_a_diaper_time_up_is_cured_and_the_diaper_used_up()
     {
-        Purse.SetHaveDiaper(true);
+        Purchase.SetHaveDiaper(true);
         StartStage();
         PlayerEntity entity = PlayerEntity.Instance;
         Assert.Equal(110f, entity.MaxLimitTime);
@@ -79,7 +71,7 @@ public class BladderTimerTests : GameTest
         // The controls stay for the cure.
         Assert.True(Shown(StageScene.Joystick));
         Engine.Run(0.5f);
-        Assert.False(Purse.GetData().haveDiaper);
+        Assert.False(Purchase.GetData().haveDiaper);
         Assert.True(StageScene.Effects._effects[(int)EffectControlTable.EffectTypes.GodMode].isPlaying);
         // Not asserted: the limit time is still used up, so PlayerEntity.Update sends ToDeathA again
         // in the same frame and, the diaper gone, the run ends in GoalFailed.
@@ -93,7 +85,7 @@ public class BladderTimerTests : GameTest
         PlayerEntity.Instance.Credits = 25;
         StageScene.PlayerMove.ToGoalFailed();
         Engine.Run(0.55f);
-        Assert.Equal(25u, Purse.GetTotalCredits());
+        Assert.Equal(25u, Purchase.GetTotalCredits());
         var shown = new System.Collections.Generic.List<string>();
         for (int i = 0; i < 60; i++)
         {
@@ -104,6 +96,6 @@ public class BladderTimerTests : GameTest
         }
         Assert.Equal(new[] { "10", "20", "25" }, shown);
         Assert.Equal("ResultFailedCompletedState", StageScene.StateOf(StageScene.ResultFailed));
-        Assert.Equal(25u, Purse.GetTotalCredits());
+        Assert.Equal(25u, Purchase.GetTotalCredits());
     }
 }

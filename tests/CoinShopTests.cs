@@ -4,7 +4,6 @@ using Xunit;
 
 public class CoinShopTests : GameTest
 {
-    private static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
 
     private static GameObject Popup(string name)
     {

@@ -3,14 +3,6 @@ using Xunit;
 
 public class CriticalAndCureTests : GameTest
 {
-    static void StartStage()
-    {
-        StageScene.Build();
-        Engine.Frame();
-        StageScene.MapTip.SendMessage("Close");
-        Engine.Frames(2);
-    }
-
     static string PlayerState => StageScene.StateOf(StageScene.PlayerMove);
 
     static Touch Finger(int id, Vector2 at, TouchPhase phase) => new Touch { fingerId = id, position = at, phase = phase };

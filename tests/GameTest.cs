@@ -10,6 +10,9 @@ using UnityEngine;
 /// </summary>
 public abstract class GameTest
 {
+    protected static GameStageDataTask Stages => GameDataInstance<GameStageDataTask, GameStageData>.Instance;
+    protected static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
+
     protected GameTest()
     {
         Engine.Reset();
@@ -24,5 +27,27 @@ public abstract class GameTest
         BGMClick.BGM = true;
         GameSystem.TimeScale = 1f;
         StageSelectCache.CurrentGroupNo = 1;
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        var go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    // Stage 1-1 as the scene holds it, its first frame played and the map tip closed.
+    protected static void StartStage()
+    {
+        StageScene.Build();
+        Engine.Frame();
+        StageScene.MapTip.SendMessage("Close");
+    }
+
+    // The player moved onto the item, and a frame for the touch.
+    protected static void Touch(GameObject item)
+    {
+        StageScene.Player.transform.position = item.transform.position;
+        Engine.Frame();
     }
 }

@@ -4,8 +4,6 @@ using Xunit;
 
 public class GoalTests : GameTest
 {
-    static GameStageDataTask Stages => GameDataInstance<GameStageDataTask, GameStageData>.Instance;
-    static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
 
     static T Add<T>(string name, Transform parent) where T : Component
     {
@@ -23,12 +21,6 @@ public class GoalTests : GameTest
     }
 
     static string Flags(params bool[] flags) => string.Concat(flags.Select(f => f ? "T" : "F"));
-
-    static void Touch(GameObject item)
-    {
-        StageScene.Player.transform.position = item.transform.position;
-        Engine.Frame();
-    }
 
     // Stage group-stage started, the clock at clearTime with the paper in hand and the counts given,
     // then the goal touched and the result panel played to its end.

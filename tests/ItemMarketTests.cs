@@ -3,14 +3,6 @@ using Xunit;
 
 public class ItemMarketTests : GameTest
 {
-    private static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
 
     private class Market
     {

@@ -4,14 +4,6 @@ using Xunit;
 
 public class ItemShopTests : GameTest
 {
-    private static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
 
     // The status screen: the item buttons, the buy popup (price, sprite, localized label), the
     // shortfall popup, the level icons of the three upgrades and the owned-diaper mark.

@@ -3,8 +3,6 @@ using Xunit;
 
 public class OptionsTests : GameTest
 {
-    private static GameStageDataTask Stages => GameDataInstance<GameStageDataTask, GameStageData>.Instance;
-    private static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
 
     // The effect and music buttons, each with its "off" mark.
     private static (SoundClick, BGMClick) BuildSoundButtons()

@@ -3,14 +3,6 @@ using Xunit;
 
 public class PickupTests : GameTest
 {
-    static void StartStage()
-    {
-        StageScene.Build();
-        Engine.Frame();
-        StageScene.MapTip.SendMessage("Close");
-        Engine.Frames(2);
-    }
-
     // A trigger placed on the map as the scene holds it.
     static T Trigger<T>(string name, Vector3 at) where T : Component
     {

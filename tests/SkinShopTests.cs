@@ -3,17 +3,9 @@ using Xunit;
 
 public class SkinShopTests : GameTest
 {
-    private static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
 
     private AcceptDialog _accept;
     private MessageDialog _message;
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
 
     // The skin market: the two dialogs, each with its OK button.
     private void BuildDialogs()

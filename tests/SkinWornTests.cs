@@ -4,14 +4,6 @@ using Xunit;
 
 public class SkinWornTests : GameTest
 {
-    static GamePurchaseDataTask Purchase => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
-
-    static void Start()
-    {
-        StageScene.Build();
-        Engine.Frame();
-        StageScene.MapTip.SendMessage("Close");
-    }
 
     // The skin sprites of a result panel that are shown.
     static string[] Shown(Component result) =>
@@ -22,7 +14,7 @@ public class SkinWornTests : GameTest
     public void Job15_Skins_the_bought_skin_is_worn_and_shown_on_both_results()
     {
         Purchase.SetHaveSkin(SkinTypes.Cat, true);
-        Start();
+        StartStage();
 
         // The cat character replaces the default one, balloons included.
         PlayerAnimation[] characters = StageScene.Player.GetComponentsInChildren<PlayerAnimation>();
@@ -48,7 +40,7 @@ public class SkinWornTests : GameTest
         Engine.Frames(2);
         Assert.Equal(new[] { "_cat" }, Shown(StageScene.ResultSuccess));
 
-        Start();
+        StartStage();
         Engine.Run(62f);
         Assert.True(StageScene.FailedPanel.gameObject.activeSelf);
         Assert.Equal(new[] { "_cat" }, Shown(StageScene.ResultFailed));
@@ -66,7 +58,7 @@ public class SkinWornTests : GameTest
     {
         if (skin != SkinTypes.Normal)
             Purchase.SetHaveSkin(skin, true);
-        Start();
+        StartStage();
         Engine.Frame();
         PlayerEntity player = PlayerEntity.Instance;
 

@@ -5,12 +5,6 @@ public class StageScreenTests : GameTest
 {
     static string Screen => StageScene.StateOf(StageScene.UIManager);
 
-    static void Touch(GameObject item)
-    {
-        StageScene.Player.transform.position = item.transform.position;
-        Engine.Frame();
-    }
-
     [Fact]
     public void Job10_StageScreenFlow_goes_from_start_to_success_and_pauses()
     {

@@ -4,14 +4,6 @@ using Xunit;
 
 public class StageSelectTests : GameTest
 {
-    private static GameStageDataTask Stages => GameDataInstance<GameStageDataTask, GameStageData>.Instance;
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
 
     // The stage select anchor with its six slots "Item 01".."Item 06", each with its label, stars,
     // thumbnail and lock sprite, as the scene holds them.

@@ -3,18 +3,17 @@ using Xunit;
 
 public class StageStartTests : GameTest
 {
-    static GamePurchaseDataTask Purse => GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance;
 
     static void Level(GamePurchaseDataTask.ItemType item, int times)
     {
         for (int i = 0; i < times; i++)
-            Purse.LevelUp(item);
+            Purchase.LevelUp(item);
     }
 
     [Fact]
     public void Job2_StageStart_sets_up_the_run_from_the_stage_and_the_items()
     {
-        Purse.SetHaveDiaper(true);
+        Purchase.SetHaveDiaper(true);
         Level(GamePurchaseDataTask.ItemType.Belt, 2);
         Level(GamePurchaseDataTask.ItemType.Necktie, 2);
         Level(GamePurchaseDataTask.ItemType.Shoes, 3);
@@ -71,7 +70,7 @@ public class StageStartTests : GameTest
     [InlineData(SkinTypes.Normal, 2, PlayerStatus.GodMode, 2.2f)]
     public void Speed_comes_from_the_shoes_table_the_status_and_the_skin(SkinTypes skin, int shoes, PlayerStatus status, float speed)
     {
-        Purse.SetHaveSkin(skin, true);
+        Purchase.SetHaveSkin(skin, true);
         Level(GamePurchaseDataTask.ItemType.Shoes, shoes);
         PlayerEntity.OnStageInitialize(1, 1);
         PlayerEntity.Instance.Status = status;
@@ -82,7 +81,7 @@ public class StageStartTests : GameTest
     [Fact]
     public void The_mummy_starts_the_stage_with_the_toilet_paper()
     {
-        Purse.SetHaveSkin(SkinTypes.Mummy, true);
+        Purchase.SetHaveSkin(SkinTypes.Mummy, true);
         StageScene.Build();
         Engine.Frame();
         Assert.True(PlayerEntity.Instance.HaveToiletPaper);

@@ -5,7 +5,6 @@ using Xunit;
 
 public class StageTableTests : GameTest
 {
-    private static GameStageDataTask Stages => GameDataInstance<GameStageDataTask, GameStageData>.Instance;
 
     [Fact]
     public void Job1_StageTable_is_seeded_on_first_use_and_read_back()
