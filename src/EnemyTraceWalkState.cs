@@ -15,7 +15,6 @@ public class EnemyTraceWalkState : StateBase<ETStateConstants>
         move.moveToPath = _enemyTrace._moveToPath;
         move.speed = _enemyTrace._speed;
         move.SetPath(_enemyTrace._path);
-        move.moveToNearPoint = _enemyTrace._moveToNearPoint;
         move.StartMove(_enemyTrace._moveToNearPoint);
         _enemyTrace.PlayAnimation(EnemyStatus.Walk);
     }

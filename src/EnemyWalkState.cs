@@ -15,7 +15,6 @@ public class EnemyWalkState : StateBase<EnemyStateConstants>
         move.moveToPath = _enemyWalk._moveToPath;
         move.speed = _enemyWalk._speed;
         move.SetPath(_enemyWalk._path);
-        move.moveToNearPoint = _enemyWalk._moveToNearPoint;
         move.StartMove(_enemyWalk._moveToNearPoint);
         _enemyWalk.PlayAnimation(EnemyStatus.Walk);
     }

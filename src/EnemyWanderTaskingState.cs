@@ -18,7 +18,6 @@ public class EnemyWanderTaskingState : StateBase<EWStateConstants>
         _iMove.moveToPath = _enemyWander._moveToPath;
         _iMove.speed = _enemyWander._speed;
         _iMove.SetPath(paths[Random.Range(0, paths.Length)]);
-        _iMove.moveToNearPoint = _enemyWander._moveToNearPoint;
         _iMove.StartMove(_enemyWander._moveToNearPoint);
         _enemyWander.PlayAnimation(EnemyStatus.Walk);
     }
