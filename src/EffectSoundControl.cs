@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the effect sounds on its AudioSource while SoundClick.Sound is on.
+/// Plays the effect sounds on its AudioSource while the saved effect sound switch is on.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class EffectSoundControl : MonoBehaviour
@@ -28,7 +28,8 @@ public class EffectSoundControl : MonoBehaviour
 
     public void PlayOneShot(SoundType soundType)
     {
-        if (SoundClick.Sound)
+        // A stored 0, or no stored value, means sound on, as SoundClick saves it.
+        if (PlayerPrefs.GetInt("EffectSound_ONOFF") == 0)
         {
             GetComponent<AudioSource>().PlayOneShot(soundType == SoundType.Coin ? _coinSound : _toiletPaperGetSound);
         }

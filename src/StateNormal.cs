@@ -6,11 +6,11 @@ public class StateNormal : PlayerStateBase {
     }
 
     /// <summary>
-    /// Back to normal after a start, cure, god mode or hit; the music changes back only after god
-    /// mode.
+    /// Back to normal after a start, cure, god mode or hit; the music changes back after god mode
+    /// and after a cure.
     /// </summary>
     public override void Enter() {
-        if (PlayerEntity.Instance.Status == PlayerStatus.GodMode) {
+        if (PlayerEntity.Instance.Status == PlayerStatus.GodMode || PlayerEntity.Instance.Status == PlayerStatus.Cure) {
             _playerMove.PlayNormalBGM();
         }
         PlayerEntity.Instance.Status = PlayerStatus.Normal;

@@ -70,6 +70,7 @@ public class CriticalAndCureTests : GameTest
         Engine.Run(0.6f);
         Assert.Equal("StateIdleA", PlayerState);
         Assert.False(entity.IsCritical);
+        Assert.Equal("bgm_normal", StageScene.BGM.GetComponent<AudioSource>().clip.name);
         Engine.Run(1f);
         Assert.Equal(pivot._showPosition.position, StageScene.RunButton.transform.position);
         Assert.Equal(pivot._hidePosition.position, StageScene.StomachWheel.transform.position);

@@ -28,12 +28,16 @@ public class SoundTests : GameTest
         }
         Assert.Same(bgm, BGMManager.GetInstance());
 
-        // Effect sounds play while the options' sound switch is on.
+        // Effect sounds play while the saved sound switch is on, read at a stage where no SoundClick starts.
         var sounds = new GameObject("[Effect Sound Control]");
         sounds.AddComponent<AudioSource>();
         EffectSoundControl control = sounds.AddComponent<EffectSoundControl>();
         control._coinSound = new AudioClip("coin");
         control._toiletPaperGetSound = new AudioClip("paper");
+        PlayerPrefs.SetInt("EffectSound_ONOFF", 1);
+        EffectSoundControl.GetInstance().PlayOneShot(SoundType.Coin);
+        Assert.Null(sounds.GetComponent<AudioSource>().lastPlayed);
+        PlayerPrefs.SetInt("EffectSound_ONOFF", 0);
         var soundSwitch = new GameObject("Button_Sound").AddComponent<SoundClick>();
         soundSwitch._target = new GameObject("Sound_Off");
         Engine.Frame();
