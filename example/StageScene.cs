@@ -73,6 +73,8 @@ public static class StageScene
         PlayerUpdater = Player.AddComponent<PlayerEntityUpdater>();
         PlayerUpdater._groupNo = 1;
         PlayerUpdater._stageNo = 1;
+        // After the player, so that its updater has set the stage numbers when the label starts.
+        StageNoLabel = Add<StageNoUpdate>("Label StageNo", UIManager.transform).gameObject.AddComponent<UILabel>();
 
         // On the way: a coin, the toilet paper, an enemy walking up and down, then the toilet.
         Coin = Trigger<Coin>("Coin", 1.5f, 0f, 0.3f).gameObject;
@@ -119,7 +121,6 @@ public static class StageScene
         stamina.PlayerStaminabar_Scale = stamina.transform;
         LimitTimeBar = Add<LimitTimeUpdate>("Limit Time Bar", ui).gameObject.AddComponent<UISlider>();
         TimeLabel = Add<LabelTimeUpdate>("Label Time", ui).gameObject.AddComponent<UILabel>();
-        StageNoLabel = Add<StageNoUpdate>("Label StageNo", ui).gameObject.AddComponent<UILabel>();
         PauseButton = Add<PauseGame>("Pause Button", ui);
         PauseButton._isActivated = true;
 

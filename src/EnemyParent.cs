@@ -66,4 +66,10 @@ public class EnemyParent : MonoBehaviourForEnemy<EnemyParentStateConstants>
     {
         _iMove.Stop();
     }
+
+    // 경로의 끝에 닿으면 잠시 쉰다.
+    private void OnReached()
+    {
+        ChangeState(EnemyParentStateConstants.Idle);
+    }
 }

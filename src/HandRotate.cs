@@ -30,9 +30,9 @@ public class HandRotate : MonoBehaviour
             if (_progress >= 1.0f)
                 _progress--;
 
-            // Subtracting keeps the leftover time. At 0.01 per second, a full cycle takes 100
-            // seconds.
-            _oneTime -= 1.0f;
+            // Adding the second back keeps the leftover time. At 0.01 per second, a full cycle
+            // takes 100 seconds.
+            _oneTime += 1.0f;
         }
 
         float angle = 360.0f * _progress;

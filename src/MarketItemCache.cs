@@ -12,11 +12,13 @@ public class MarketItemCache
 	public static void LoadPurchaseDataFromDB()
 	{
 		_purchaseData = GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance.GetData();
+		StatusCache.Init();
 	}
 	
 	public static void Update()
 	{
 		_purchaseData = GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance.GetData();
+		StatusCache.Init();
 	}
 	
 	public static void Init()

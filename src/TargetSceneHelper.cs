@@ -27,6 +27,7 @@ public static class TargetSceneHelper
 			, "Stage_Loading_For_Replay"
             , "04_market_04_gold"
 			, string.Empty
+			, "01_stage_select"
         };
 	
 	/// <summary>

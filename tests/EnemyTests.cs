@@ -75,9 +75,11 @@ public class EnemyTests : GameTest
         Assert.Equal(-0.5f, walker.position.y, 0.05f);
         Assert.Equal("oldman@walk_back", Clip(walker));
 
-        // The wanderer has both walked its paths and rested; the child has followed its parent.
+        // The wanderer has both walked its paths and rested; the parent has rested 2 s at its path's
+        // end and walked on; the child has followed it.
         var seen = new HashSet<string>();
-        bool endA = false, endB = false;
+        bool endA = false, endB = false, walkedOn = false;
+        int rest = 0;
         for (int i = 0; i < 30 * 16; i++)
         {
             Engine.Frame();
@@ -85,10 +87,15 @@ public class EnemyTests : GameTest
             endA |= At(wander, -2f, -4f);
             endB |= At(wander, -4f, -2f);
             seen.Add(StageScene.StateOf(child));
+            bool idle = StageScene.StateOf(parent) == "EnemyParentIdleState";
+            rest += idle && At(parent, 12f, -4f) ? 1 : 0;
+            walkedOn |= rest > 0 && !idle;
         }
         Assert.Contains("EnemyWanderTaskingState dog@walk", seen);
         Assert.Contains("EnemyWanderIdleState dog@idle", seen);
         Assert.True(endA && endB);
+        Assert.InRange(rest, 59, 61);
+        Assert.True(walkedOn);
         Assert.Contains("EnemyChildFollowState", seen);
         Assert.True(child.transform.position.x > 5f);
         Assert.True((child.transform.position - parent.transform.position).magnitude < 3f);

@@ -62,6 +62,10 @@ public class ItemMarketTests : GameTest
         Assert.Equal("Level 2", m.Item._itemLevelLabel.text);
         Assert.Equal("30000", m.Item._priceLabel.text);
         Assert.Equal("5,000", m.Credits.text);
+        var belt = new GameObject("belt").AddComponent<BeltItemUpdate>();
+        belt._items = new UISlicedSprite[0];
+        Engine.Frame();
+        Assert.Equal(1, belt._level);
 
         // Short of the next price: the message dialog, and its OK buys nothing.
         m.Buy.SendMessage("OnClick");

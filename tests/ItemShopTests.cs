@@ -87,7 +87,7 @@ public class ItemShopTests : GameTest
     [InlineData("item_depend", 0, false, null)]
     public void ItemShop_prices_the_current_level_and_stays_closed_when_maxed_or_owned(string item, int level, bool opens, string price)
     {
-        // Saved by an earlier run: the status cache reads it at this start.
+        // Saved by an earlier run: the shop scene's cache init reloads the status cache.
         Purchase.SetHaveDiaper(true);
         for (int i = 0; i < level; i++)
         {
@@ -95,7 +95,6 @@ public class ItemShopTests : GameTest
             Purchase.LevelUp(GamePurchaseDataTask.ItemType.Shoes);
         }
         Purchase.SetCredits(100000);
-        StatusCache.Init();
         ItemShop shop = BuildShop();
 
         Open(shop, item);

@@ -76,6 +76,16 @@ public class SceneMoveTests : GameTest
         Assert.Equal("Stage_Loading", Application.loadedLevelName);
         Assert.Equal("Stage_2_05", PlayerEntity.Instance.NextStageName);
 
+        // The end-of-stage button goes through loading back to the stage select.
+        var end = Make<LoadNextScene>("Button_stage_select");
+        end._targetScene = TargetScene.EndOfStage;
+        Application.LoadLevel("Stage_5_06");
+        end.SendMessage("OnClick");
+        Engine.Frame();
+        Assert.Equal("Stage_Loading", Application.loadedLevelName);
+        Assert.Equal(TargetScene.StageSelect, PlayerEntity.Instance.NextStage);
+        Assert.Equal("01_stage_select", PlayerEntity.Instance.NextStageName);
+
         // Popup buttons.
         Assert.Equal("00_about", Press<Go_About_Scene>("OnPress", true));
         Assert.Equal("04_market_03_cash for GooglePlay", Press<Popup_Yes_GotoCashShop>("OnPress", true));

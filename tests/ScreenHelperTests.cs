@@ -57,7 +57,7 @@ public class ScreenHelperTests : GameTest
         sprite.animations = new[] { new UVAnimation("walk", 4, 10f, true) };
         sprite.gameObject.AddComponent<InvisibleTask>();
         Transform hand = Make<GUITexture>("Hand").transform;
-        hand.gameObject.AddComponent<HandRotate>();
+        HandRotate rotate = hand.gameObject.AddComponent<HandRotate>();
         Transform handMark = Make<HandPosition>("HandMark").transform;
         var shake = Make<CameraShake>("Main Camera");
 
@@ -108,6 +108,7 @@ public class ScreenHelperTests : GameTest
         Assert.Equal(Vector3.one, popup.transform.localScale);
         Engine.Run(1f);
         Assert.Equal("00:02", time.text);
+        Assert.Equal(0.03f, rotate._progress, 3);
     }
 
     [Theory]

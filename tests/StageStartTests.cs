@@ -17,13 +17,13 @@ public class StageStartTests : GameTest
         Level(GamePurchaseDataTask.ItemType.Belt, 2);
         Level(GamePurchaseDataTask.ItemType.Necktie, 2);
         Level(GamePurchaseDataTask.ItemType.Shoes, 3);
-        // What the last run left, and stage 1-3 chosen on the stage select.
+        // What the last run (stage 1-2) left, and stage 1-3 chosen on the stage select.
         PlayerEntity entity = PlayerEntity.Instance;
         entity.CrashCount = 2;
         entity.HaveToiletPaper = true;
         entity.IsGameOver = true;
         entity.GameTime = 30f;
-        entity.CurrentStageNo = 3;
+        entity.CurrentStageNo = 2;
         StageScene.Build();
         Application.LoadLevel("Stage_1_03");
         StageScene.PlayerUpdater._stageNo = StageScene.MapTip.stageNo = 3;
