@@ -17,8 +17,7 @@ public class MarketItemCache
 	
 	public static void Update()
 	{
-		_purchaseData = GameDataInstance<GamePurchaseDataTask, GamePurchaseData>.Instance.GetData();
-		StatusCache.Init();
+		LoadPurchaseDataFromDB();
 	}
 	
 	public static void Init()
