@@ -111,6 +111,9 @@ public static class StageScene
         PivotChanger._runbtn_bg = Add<Transform>("RunBtn BG", controls).gameObject;
         PivotChanger._bg = Add<Transform>("BG", controls).gameObject;
         PivotChanger._bg_red = Add<Transform>("BG Red", controls).gameObject;
+        // The tweened parts answer the tweens' oncomplete for the changer.
+        foreach (GameObject part in new[] { PivotChanger._stomachWheel, PivotChanger._bg, PivotChanger._bg_red })
+            part.AddComponent<OnCompleted>();
         PivotChanger._bae_alret = Add<Transform>("Alert Stomach", controls).gameObject;
         PivotChanger._run_alret = Add<Transform>("Alert Run", controls).gameObject;
         PivotChanger._showPosition = Add<Transform>("Show Point", controls, 0.85f, 0.2f);

@@ -91,7 +91,8 @@ public class RightPivotChanger : MonoBehaviour {
             }
           
             // Each of these tweens asks for OnCompleteRunButtonHide on the tweened object when it
-            // finishes.
+            // finishes; the wheel that the last change hid comes back first.
+            _stomachWheel.SetActiveRecursively(true);
             iTween.MoveTo(_stomachWheel, iTween.Hash("position", _showPosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
             iTween.MoveTo(_bg, iTween.Hash("position", _showPosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
             iTween.MoveTo(_bg_red, iTween.Hash("position", _showPosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
@@ -108,6 +109,7 @@ public class RightPivotChanger : MonoBehaviour {
         }
         else
         {
+            _runButton.SetActiveRecursively(true);
             iTween.MoveTo(_runButton, iTween.Hash("position", _showPosition, "time", _timeForMoveTo));
             iTween.MoveTo(_runbtn_bg, iTween.Hash("position", _showPosition, "time", _timeForMoveTo));
 
@@ -119,9 +121,9 @@ public class RightPivotChanger : MonoBehaviour {
                     break;
                 }
             }
-            iTween.MoveTo(_stomachWheel, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
-            iTween.MoveTo(_bg, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
-            iTween.MoveTo(_bg_red, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteRunButtonHide", "oncompleteparams", this));
+            iTween.MoveTo(_stomachWheel, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteStomachWheelHide", "oncompleteparams", this));
+            iTween.MoveTo(_bg, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteStomachWheelHide", "oncompleteparams", this));
+            iTween.MoveTo(_bg_red, iTween.Hash("position", _hidePosition, "time", _timeForMoveTo, "oncomplete", "OnCompleteStomachWheelHide", "oncompleteparams", this));
 
             for (int i = 1; i < 7; i++)
             {

@@ -54,6 +54,7 @@ public class CriticalAndCureTests : GameTest
         Assert.InRange(y - player.position.y, 0.4f, 0.5f);
         Assert.Equal(pivot._hidePosition.position, StageScene.RunButton.transform.position);
         Assert.Equal(pivot._showPosition.position, StageScene.StomachWheel.transform.position);
+        Assert.True(StageScene.StomachWheel.gameObject.activeSelf);
         Assert.True(pivot._bae_alret.activeSelf);
         Input.SetTouches();
         Engine.Frame();
@@ -74,6 +75,7 @@ public class CriticalAndCureTests : GameTest
         Engine.Run(1f);
         Assert.Equal(pivot._showPosition.position, StageScene.RunButton.transform.position);
         Assert.Equal(pivot._hidePosition.position, StageScene.StomachWheel.transform.position);
+        Assert.True(StageScene.RunButton.gameObject.activeSelf && !StageScene.StomachWheel.gameObject.activeSelf);
         Assert.False(pivot._bae_alret.activeSelf);
     }
 
