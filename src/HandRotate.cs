@@ -35,7 +35,7 @@ public class HandRotate : MonoBehaviour
             _oneTime += 1.0f;
         }
 
-        float angle = 360.0f * _progress;
+        float angle = 360.0f * _progress * Mathf.Deg2Rad;
 
         float cos = Mathf.Cos(angle);
         float sin = Mathf.Sin(angle);
@@ -53,7 +53,7 @@ public class HandRotate : MonoBehaviour
 
     private void Circle()
     {
-        float angle = 360.0f * _progress;
+        float angle = 360.0f * _progress * Mathf.Deg2Rad;
 
         float x = (_xOrigin + (Mathf.Cos(angle) * _radius));
         float y = (_yOrigin + (Mathf.Sin(angle) * _radius));

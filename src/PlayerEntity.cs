@@ -122,8 +122,7 @@ public class PlayerEntity {
          /// 플레이어 캐릭터 상태 파워업 / 각각에 따른 특수 상태
          switch (Instance.SelectedSkin)
         {
-            // Skin perks only ever set flags true here; Clear resets HaveToiletPaper, but Have2x
-            // is never reset in this class.
+            // Skin perks only ever set flags true here; Clear resets HaveToiletPaper and Have2x.
             case SkinTypes.Mummy:
                 Instance.HaveToiletPaper = true;
                 break;
@@ -568,6 +567,7 @@ public class PlayerEntity {
 
         HaveToiletPaper = false;
         HaveMagnetic = false;
+        Have2x = false;
 
         CurrentGroupNo = 1;
         CurrentStageNo = 1;

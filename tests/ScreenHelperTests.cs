@@ -90,7 +90,8 @@ public class ScreenHelperTests : GameTest
         Assert.NotNull(building._light.GetComponent<iTween>());
         Assert.Equal(Vector3.one, star.localScale);
         Assert.False(timed.activeSelf);
-        Assert.NotEqual(new Vector3(1.85f, 0.2f, 1f), hand.position);
+        // One step (0.01, 3.6 degrees) on: y = 0.2 + sin² * 4.
+        Assert.Equal(0.216f, hand.position.y, 3);
         Assert.Equal("", time.text);
         Assert.Equal(Vector3.right, popup.transform.localPosition);
         Assert.False(move.enabled);

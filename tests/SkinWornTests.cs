@@ -13,8 +13,12 @@ public class SkinWornTests : GameTest
     [Fact]
     public void Job15_Skins_the_bought_skin_is_worn_and_shown_on_both_results()
     {
+        // A run as the alien first: its double perk does not carry over to the cat.
+        Purchase.SetHaveSkin(SkinTypes.Alien, true);
+        StartStage();
         Purchase.SetHaveSkin(SkinTypes.Cat, true);
         StartStage();
+        Assert.False(PlayerEntity.Instance.Have2x);
 
         // The cat character replaces the default one, balloons included.
         PlayerAnimation[] characters = StageScene.Player.GetComponentsInChildren<PlayerAnimation>();
