@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 
@@ -52,17 +53,17 @@ using System.Collections.Generic;
 					// リストに要素を格納する
 					GameStageData data = new GameStageData(	uint.Parse(row[0]),
 															uint.Parse(row[1]),
-															float.Parse(row[2]),
-															float.Parse(row[3]),
-															float.Parse(row[4]),
+															float.Parse(row[2], CultureInfo.InvariantCulture),
+															float.Parse(row[3], CultureInfo.InvariantCulture),
+															float.Parse(row[4], CultureInfo.InvariantCulture),
 															row[5],
 															bool.Parse(row[6]),
 															bool.Parse(row[7]),
 															bool.Parse(row[8]),
 															bool.Parse(row[9]),
-															float.Parse(row[10]),
+															float.Parse(row[10], CultureInfo.InvariantCulture),
 															uint.Parse(row[11]),
-															float.Parse(row[12]),
+															float.Parse(row[12], CultureInfo.InvariantCulture),
 															uint.Parse(row[13])
 															);
 					csvDatas.Add(data);

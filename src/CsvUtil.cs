@@ -6,7 +6,7 @@ public static class CsvUtil {
     /// Line breaks inside quoted fields are not handled; such a field is cut into separate lines.
     /// </summary>
     public static string[] ParseLine(string lines) {
-        return lines.Split(new char[] { '\r', '\n' });
+        return lines.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
     }
 
     /**
@@ -42,11 +42,11 @@ public static class CsvUtil {
 
                 if (item.StartsWith("\"") && item.EndsWith("\"")) {
 
-                    // A field ending in an escaped doubled quote is treated as unfinished and
-                    // keeps collecting; a bare "" is an empty value.
-                    if (item.EndsWith("\"\"") && !item.EndsWith("\"\"\"") && item != "\"\"") {
+                    // A lone quote, or a field ending in an escaped doubled quote, is treated as
+                    // unfinished and keeps collecting; a bare "" is an empty value.
+                    if (item.Length == 1 || (item.EndsWith("\"\"") && !item.EndsWith("\"\"\"") && item != "\"\"")) {
                         dirty = true;
-                        temp = item;
+                        temp = item.Substring(1);
                     } else {
                         newEntries.Add(item.Substring(1, item.Length - 2));
                     }

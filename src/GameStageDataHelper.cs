@@ -49,7 +49,7 @@ public static class GameStageDataHelper{
 	public static void ResetData(){
 		for(uint i = 0; i < GroupCount; i++){
 			for(uint j = 0; j < StageCount; j++){
-				if((i+1) == 0 && (j+1) == 0){
+				if(i == 0 && j == 0){
 					Insert((i+1),(j+1), 
 					       0, 0, 0, 
 					       string.Format("scene_{0}_{1:00}", (i+1), (j+1)), 

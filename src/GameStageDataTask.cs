@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -18,8 +19,8 @@ public class GameStageDataTask : GameDataInstance<GameStageDataTask, GameStageDa
     /// </summary>
     public static GameStageData[] LoadFromString(string filename) {
         TextAsset csvFile = Resources.Load(filename) as TextAsset;
-        // Splitting on both '\r' and '\n' yields empty strings between CRLF pairs; those rows
-        // parse to fewer than 14 fields and are skipped below.
+        // Lines end in CRLF, CR or LF; an empty last line parses to fewer than 14 fields and is
+        // skipped below.
         string[] lines = CsvUtil.ParseLine(csvFile.text);
         List<GameStageData> list = new List<GameStageData>();
         int count = 0;
@@ -32,13 +33,13 @@ public class GameStageDataTask : GameDataInstance<GameStageDataTask, GameStageDa
             // Rows without exactly 14 fields are dropped silently, but a malformed number or bool
             // in a 14-field row throws FormatException and aborts the whole load.
             if (fields.Length == 14) {
-                // float.Parse uses the current culture, so decimal points in the table depend on
+                // Numbers are read in the invariant culture, so the table reads the same on every
                 // device locale.
                 GameStageData data = new GameStageData(uint.Parse(fields[0]), uint.Parse(fields[1]),
-                    float.Parse(fields[2]), float.Parse(fields[3]), float.Parse(fields[4]),
+                    float.Parse(fields[2], CultureInfo.InvariantCulture), float.Parse(fields[3], CultureInfo.InvariantCulture), float.Parse(fields[4], CultureInfo.InvariantCulture),
                     fields[5],
                     bool.Parse(fields[6]), bool.Parse(fields[7]), bool.Parse(fields[8]), bool.Parse(fields[9]),
-                    float.Parse(fields[10]), uint.Parse(fields[11]), float.Parse(fields[12]), uint.Parse(fields[13])
+                    float.Parse(fields[10], CultureInfo.InvariantCulture), uint.Parse(fields[11]), float.Parse(fields[12], CultureInfo.InvariantCulture), uint.Parse(fields[13])
                     );
                 list.Add(data);
             }

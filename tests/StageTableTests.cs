@@ -40,6 +40,7 @@ public class StageTableTests : GameTest
         Assert.Equal(30, csv.Length);
         Assert.Equal(Stages.GetTotalStages().Select(s => (s.groupNo, s.stageNo, s.sceneName, s.baseLimitTime, s.objectiveTime, s.bonus)),
             csv.Select(s => (s.groupNo, s.stageNo, s.sceneName, s.baseLimitTime, s.objectiveTime, s.bonus)));
+        Assert.Equal(new[] { "groupNo", "1", "" }, CsvUtil.ParseLine("groupNo\r\n1\r\n"));
     }
 
     [Fact]
@@ -55,6 +56,11 @@ public class StageTableTests : GameTest
         Assert.True(stage.star2);
         Assert.Equal(41.5f, stage.bestTime);
         Assert.True(Stages.GetStage(1, 3).cleared);
+
+        // Dropping the table leaves only the first stage open.
+        Stages.DropTable();
+        Assert.True(Stages.GetStage(1, 1).cleared);
+        Assert.False(Stages.GetStage(1, 3).cleared);
     }
 
     [Theory]
@@ -62,6 +68,7 @@ public class StageTableTests : GameTest
     [InlineData("\"a\",b", new[] { "a", "b" })]
     [InlineData("x,\"Tip, with, commas\",y", new[] { "x", "Tip, with, commas", "y" })]
     [InlineData("\"\",z", new[] { "", "z" })]
+    [InlineData("\",a\",b", new[] { ",a", "b" })]
     public void CsvUtil_keeps_quoted_fields_with_commas_whole(string row, string[] expected)
     {
         Assert.Equal(expected, CsvUtil.ParseCsvRow(row));
