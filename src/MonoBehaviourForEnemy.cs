@@ -86,8 +86,6 @@ public abstract class MonoBehaviourForEnemy<T> : MonoBehaviourWithFSM<T>
     // 현재 객체의 에니메이션을 실행한다
     public void PlayAnimation(CharDirection direction, EnemyStatus status)
     {
-        // The check and the stored value use the argument, but the switch below reads the
-        // _direction field.
         if (_prevDirection == direction && _prevStatus == status)
         {
             return;
@@ -96,7 +94,7 @@ public abstract class MonoBehaviourForEnemy<T> : MonoBehaviourWithFSM<T>
         _prevStatus = status;
 
         bool faceTo = true;
-        switch (_direction)
+        switch (direction)
         {
             case CharDirection.North:
                 _sprite.transform.localScale = Vector3.one;

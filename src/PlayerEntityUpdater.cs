@@ -15,7 +15,7 @@ public class PlayerEntityUpdater : MonoBehaviour {
 
 	void Start () {
         _playerMove = GetComponent<PlayerMove>();
-        if (_playerMove == null) {
+        if ((_playerMove as MonoBehaviour) == null) {
             _playerMove = GetComponent<PlayerTouchMove>();
         }
 

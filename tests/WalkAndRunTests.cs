@@ -124,4 +124,17 @@ public class WalkAndRunTests : GameTest
         Assert.Equal(scaleX, sheet.transform.localScale.x);
         Assert.Equal("player@walk_A", sheet.GetCurAnim().name);
     }
+
+    // SidewayCollision stops its rigidbody when it runs into a solid collider.
+    [Fact]
+    public void A_sideway_collision_stops_the_rigidbody()
+    {
+        GameObject mover = new GameObject("Mover");
+        mover.AddComponent<SphereCollider>();
+        mover.AddComponent<SidewayCollision>();
+        mover.rigidbody.velocity = new Vector3(2f, 0f, 0f);
+        new GameObject("Wall").AddComponent<SphereCollider>().transform.position = new Vector3(1.2f, 0f, 0f);
+        Engine.Run(0.5f);
+        Assert.Equal(Vector3.zero, mover.rigidbody.velocity);
+    }
 }
