@@ -20,8 +20,8 @@ public class Coin : MonoBehaviour
 		{		
 			PlayerEntity.Instance.EarnCoinCount++;
 			PlayerEntity.Instance.Credits += 10;
-			// The collider is still active during the 0.5 s tween, so a second trigger entry would
-			// pay again.
+			// The collider is off during the 0.5 s tween, so the coin pays once.
+			collider.enabled = false;
 			iTween.MoveTo( gameObject, iTween.Hash( "position", transform.position + _additivePosition, "time", .5f, 
 												"oncomplete", "OnComplete",
 												"easetype", _easeType ) );

@@ -10,7 +10,7 @@ public static class MD5Util
 
         try
         {
-            MD5CryptoServiceProvider cryptHandler = new MD5CryptoServiceProvider();
+            using MD5CryptoServiceProvider cryptHandler = new MD5CryptoServiceProvider();
             byte[] hash = cryptHandler.ComputeHash(textBytes);
             string ret = String.Empty;
             foreach (byte a in hash)

@@ -22,6 +22,7 @@ public class RewardFailedState : RewardStateBase
         // Set before ShowFailed so the failed panel opens over a frozen game; something else has
         // to restore the scale.
         Time.timeScale = 0.0f;
+        _lastTime = Time.realtimeSinceStartup;
         _selector.ShowFailed();
     }
 
@@ -34,10 +35,10 @@ public class RewardFailedState : RewardStateBase
         // Time.deltaTime is zero while timeScale is 0, so the clock is read from real time since
         // startup.
         float currentTime = Time.realtimeSinceStartup;
-        _deltaTime = _lastTime - Time.realtimeSinceStartup;
+        _deltaTime = currentTime - _lastTime;
 
-        // Subtracting a negative delta adds the real seconds that passed; once the countdown drops
-        // to zero or below, one second is added back, giving a once-per-second beat.
+        // The real seconds that passed count down; once the countdown drops to zero or below, one
+        // second is added back, giving a once-per-second beat.
         _elapsedTime -= _deltaTime;
         if (_elapsedTime <= 0.0f)
         {

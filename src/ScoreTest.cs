@@ -32,7 +32,11 @@ public class ScoreTest : MonoBehaviour
         this._userScore = GUI.TextField(new Rect(40, 30, 60, 30), this._userScore);
         if (GUI.Button(new Rect(100, 0, 100, 30), "Add Socre"))
         {
-            HSController.Instance.RequestAddScore(this._username, int.Parse(this._userScore));
+            int score;
+            if (int.TryParse(this._userScore, out score))
+            {
+                HSController.Instance.RequestAddScore(this._username, score);
+            }
         }
 
         if (GUI.Button(new Rect(100, 30, 100, 30), "Get Socre"))
